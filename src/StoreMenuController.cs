@@ -71,12 +71,17 @@ public class StoreMenuController : MonoBehaviour
 		//remove ads
         UpgradeEverythingInAppPurchaseId5 };
 
-	static string UpgradeEverythingInAppPurchaseId = "com.jurassicdino.7500coins";
-	static string UpgradeEverythingInAppPurchaseId1 = "com.jurassicdino.45000coins";
-	static string UpgradeEverythingInAppPurchaseId2 = "com.jurassicdino.180000coins";
-	static string UpgradeEverythingInAppPurchaseId3 = "com.jurassicdino.500000coins";
-	static string UpgradeEverythingInAppPurchaseId4 = "com.jurassicdino.1200000coins";
-	static string UpgradeEverythingInAppPurchaseId5 = "com.jurassicdino.removeads";
+    /// <summary>
+    /// The coins of InAppPurchaseIds 0 to 4, as their ids say.
+    /// </summary>
+    static readonly int[] InAppPurchaseBottles = new[] { 7500, 45000, 180000, 500000, 1200000 };
+
+	const string UpgradeEverythingInAppPurchaseId = "com.jurassicdino.7500coins";
+	const string UpgradeEverythingInAppPurchaseId1 = "com.jurassicdino.45000coins";
+	const string UpgradeEverythingInAppPurchaseId2 = "com.jurassicdino.180000coins";
+	const string UpgradeEverythingInAppPurchaseId3 = "com.jurassicdino.500000coins";
+	const string UpgradeEverythingInAppPurchaseId4 = "com.jurassicdino.1200000coins";
+	const string UpgradeEverythingInAppPurchaseId5 = "com.jurassicdino.removeads";
 
     /// <summary>
     /// Represents PowerUp Levels from 0 to PowerUpsMaxLevels - 1.
@@ -358,6 +363,10 @@ public class StoreMenuController : MonoBehaviour
 
 	void BuyBottles(string prod_id)
 	{
+		AppStoreBilling.Purchase(prod_id, delegate(string paidId)
+		{
+			AddBottlesToTotalBottlesCount(InAppPurchaseBottles[Array.IndexOf(InAppPurchaseIds, paidId)]);
+		});
 	}
 
 	static void AddBottlesToTotalBottlesCount(int addBottleCount)
