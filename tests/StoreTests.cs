@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -20,6 +21,8 @@ public class StoreTests : IDisposable
     {
         PlayerPrefs.DeleteAll();
         Console.SetOut(output);
+        // The coin totals are written as an en-US device shows them.
+        CultureInfo.CurrentCulture = CultureInfo.GetCultureInfo("en-US");
     }
 
     public void Dispose()
