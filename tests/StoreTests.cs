@@ -13,7 +13,7 @@ using Xunit;
 /// </summary>
 public class StoreTests : IDisposable
 {
-    const string TooFewCoins = ") Sorry, you have too few coins to purchase the item.";
+    const string TooFewCoins = "Sorry, you have too few coins to purchase the item.";
 
     readonly StringWriter output = new StringWriter();
 
@@ -111,10 +111,10 @@ public class StoreTests : IDisposable
         Assert.Contains("Game Center: com.jurassicdinos.fullyupgrademagnet at 100", output.ToString());
 
         TapBuy("Airborne Ranger");
-        Assert.True(IndexOf(TooFewCoins.Substring(2)) >= 0);
+        Assert.True(IndexOf(TooFewCoins) >= 0);
         Assert.Equal(-1, PlayerPrefs.GetInt("WormHoleLevel", -1));
         TapOn("OK");
-        Assert.True(IndexOf(TooFewCoins.Substring(2)) < 0);
+        Assert.True(IndexOf(TooFewCoins) < 0);
         Assert.Equal("1,000", RowState("Airborne Ranger"));
     }
 
@@ -165,7 +165,7 @@ public class StoreTests : IDisposable
         Program.LoadScene(4999);
         Program.Drag(320, 800, -2000);
         TapBuy("Survival Mode");
-        Assert.True(IndexOf(TooFewCoins.Substring(2)) >= 0);
+        Assert.True(IndexOf(TooFewCoins) >= 0);
         Assert.Equal(4999, PlayerPrefs.GetInt("TotalBottles"));
         Assert.Equal(0, PlayerPrefs.GetInt("SurvivalModeIsBought"));
     }
