@@ -229,7 +229,7 @@ public class StoreMenuController : MonoBehaviour
 		GUI.EndGroup();
    }
 
-	void OnBuyButtonClicked(StoreMenuController.StoreButton button)
+	void OnBuyButtonClicked(StoreButton button)
 	{
 	    switch (button.ButtonType)
 	    {
@@ -283,7 +283,7 @@ public class StoreMenuController : MonoBehaviour
         }
     }
 
-    static void ReportButtonAchievement(StoreMenuController.StoreButton button)
+    static void ReportButtonAchievement(StoreButton button)
     {
         if (button.AchievementId != null)
         {
@@ -489,7 +489,7 @@ public class StoreMenuController : MonoBehaviour
 						PlayerVehicle = PersonController.PlayerVehicle.TheFatDragon,
                         BottlesCount = 0,
                         IsBought = true,
-                        IsSelected = PlayerPrefs.GetInt(PlayerVehicleKey, default (int)) == (int)PersonController.PlayerVehicle.TheFatDragon,
+                        IsSelected = PlayerPrefs.GetInt(PlayerVehicleKey, 0) == (int)PersonController.PlayerVehicle.TheFatDragon,
 						Description = "Die once and start again",
 						Level = -1,
 						AchievementId = null,
@@ -681,7 +681,7 @@ public class StoreMenuController : MonoBehaviour
 			{
                 font = InGameSkin.font,
                 alignment = TextAnchor.MiddleRight,
-				normal =  new GUIStyleState() { textColor = new Color(IsBought ? 0.858824f : 0.858824f, 0.552941f, 0.000000f) }
+				normal =  new GUIStyleState() { textColor = new Color(0.858824f, 0.552941f, 0.000000f) }
 			};
 
             // Unbought items show their price. Bought items show "Active" when selected and
@@ -733,7 +733,7 @@ public class StoreMenuController : MonoBehaviour
             {
 				// The != bound assumes MaxPowerUpLevel is positive. A zero or negative value would
 				// change how many icons this loop draws.
-				for (var i = 0; i != StoreMenuController.MaxPowerUpLevel; i++)
+				for (var i = 0; i != MaxPowerUpLevel; i++)
 				{
 					// The first Level icons are lit. Example: Level 3 lights i = 0, 1, 2 and
 					// leaves 3 and 4 off. Level 0 lights none.
