@@ -84,7 +84,7 @@ public class StoreMenuController : MonoBehaviour
 	const string UpgradeEverythingInAppPurchaseId5 = "com.jurassicdino.removeads";
 
     /// <summary>
-    /// Represents PowerUp Levels from 0 to PowerUpsMaxLevels - 1.
+    /// Represents PowerUp Levels from 0 to MaxPowerUpLevel - 1.
     /// </summary>
     static readonly int[] PowerUpUpgradePrices = new[] { 1000, 3000, 8000, 10000, 15000 };
 
