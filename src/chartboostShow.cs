@@ -4,7 +4,7 @@ using System.Collections.Generic;
 public class chartboostShow : MonoBehaviour
 { 
 	//Chartboost
-	private static readonly Dictionary<string, string> appIds1 = new Dictionary<string, string>
+	private static readonly Dictionary<string, string> appIds = new Dictionary<string, string>
 	{
 		{"IOS", "YOUR_CHARTBOOST_APP_ID"}
 	};
